@@ -197,6 +197,7 @@ namespace Jalbeno.Framework.Forms.Controls
                 this.Text.Length != 11)
             {
                 e.Handled = true;
+                OnKeyRejected(new KeyRejectedEventArgs(m_lastKeyDown));
             }
             base.OnKeyPress(e);
         }

@@ -13,8 +13,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         public static TextSettings GetNewText(TextSettings text, Keys lastKeyDown, bool autoCompleteMinutes)
         {
-            // Unlike the control, a leading '-' does not reset OldText here.
-            if (text.Text.Length == 0)
+            if ((text.Text.Length == 0) || (text.Text.StartsWith("-")))
             {
                 text.OldText = string.Empty;
             }
