@@ -15,8 +15,8 @@ namespace Example
             var mask = new PeriodMask { Location = new Point(12, 80), Width = 120 };
             var pageSettings = new PageSettings();
             var pageControl = new PageSettingsControl { Location = new Point(12, 110), PageValue = pageSettings };
-            var datePicker = new NullableDatePicker { Location = new Point(12, 280), Width = 200 };
-            var form = new Form { Text = "Jalbeno controls", ClientSize = new Size(330, 320) };
+            var datePicker = new NullableDatePicker { Location = new Point(12, 280), Width = 260 };
+            var form = new Form { Text = "Jalbeno controls", ClientSize = new Size(340, 320) };
             form.Controls.AddRange(new Control[] { picker, mask, pageControl, datePicker });
             form.FormClosed += (sender, e) =>
             {
