@@ -29,6 +29,8 @@ namespace Jalbeno.Framework.Forms.Controls
         public PeriodMask()
         {
             InitializeComponent();
+            MaxLength = 11;
+            AutoCompleteMinutes = true;
         }
 
         [DefaultValue(11)]
@@ -144,6 +146,10 @@ namespace Jalbeno.Framework.Forms.Controls
             if (editValue.Length == 11)
             {
                 var times = editValue.Split('-');
+                if (times.Length != 2)
+                {
+                    return editValue + lastquote;
+                }
 
                 System.Collections.Generic.IList<string> angeStunde = new System.Collections.Generic.List<string>();
                 System.Collections.Generic.IList<string> angeMinute = new System.Collections.Generic.List<string>();
@@ -157,7 +163,7 @@ namespace Jalbeno.Framework.Forms.Controls
                     }
                     else
                     {
-                        return editValue;
+                        return editValue + lastquote;
                     }
 
                     int iMinuten;
@@ -167,7 +173,7 @@ namespace Jalbeno.Framework.Forms.Controls
                     }
                     else
                     {
-                        return editValue;
+                        return editValue + lastquote;
                     }
                 }
 
@@ -192,7 +198,7 @@ namespace Jalbeno.Framework.Forms.Controls
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             // Allows only digits, ':', '-' and control keys. At exactly 11 characters the filter
-            // is off, so any twelfth character can be typed.
+            // is off, so with MaxLength 12 any twelfth character can be typed.
             if ((char.IsControl(e.KeyChar) == false) && (char.IsDigit(e.KeyChar) == false) && (e.KeyChar != ':') && (e.KeyChar != '-') &&
                 this.Text.Length != 11)
             {

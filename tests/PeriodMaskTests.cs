@@ -51,6 +51,10 @@ namespace Jalbeno.Framework.Forms.Controls.Tests
             Assert.Equal("08:00-17:30", mask.Text);
             Assert.Equal(new TimeSpan(8, 0, 0), mask.Period.Value.Start.TimeOfDay);
             Assert.Equal(new TimeSpan(17, 30, 0), mask.Period.Value.End.TimeOfDay);
+
+            var minutes = CreateMask();
+            minutes.Type("127");
+            Assert.StartsWith("12:07", minutes.Text);
         }
 
         [Fact]
@@ -75,6 +79,10 @@ namespace Jalbeno.Framework.Forms.Controls.Tests
             mask.LeaveField();
 
             Assert.Equal("00:00-08:15", mask.Text);
+
+            mask.Text = "12:00:12:30";
+            mask.LeaveField();
+            Assert.Equal("12:00:12:30", mask.Text);
         }
 
         [Fact]
