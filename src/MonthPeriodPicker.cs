@@ -7,8 +7,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.Framework.Forms.Controls
 {
     /// <summary>
-    /// Picks a span of months with two month pickers. Start is read from mpEnd and End from
-    /// mpStart.
+    /// Picks a span of months with two month pickers.
     /// </summary>
     public class MonthPeriodPicker : UserControl
     {
@@ -20,8 +19,8 @@ namespace Jalbeno.Framework.Forms.Controls
         protected Panel pnlRight;
         private Label lblEndMonth;
         private Label lblStartMonth;
-        private KWMonthPickerWithNavigation mpStart;
         private KWMonthPickerWithNavigation mpEnd;
+        private KWMonthPickerWithNavigation mpStart;
 
         public MonthPeriodPicker()
         {
@@ -56,8 +55,8 @@ namespace Jalbeno.Framework.Forms.Controls
         {
             // Each getter returns only the month of the picker's date. Each setter stores the
             // first day of that month.
-            get { return mpEnd.Value.GetYearMonth(); }
-            set { mpEnd.Value = value.FirstDay; }
+            get { return mpStart.Value.GetYearMonth(); }
+            set { mpStart.Value = value.FirstDay; }
         }
 
         /// <summary>
@@ -67,8 +66,8 @@ namespace Jalbeno.Framework.Forms.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public YearMonth End
         {
-            get { return mpStart.Value.GetYearMonth(); }
-            set { mpStart.Value = value.FirstDay; }
+            get { return mpEnd.Value.GetYearMonth(); }
+            set { mpEnd.Value = value.FirstDay; }
         }
 
         /// <summary>
@@ -89,26 +88,26 @@ namespace Jalbeno.Framework.Forms.Controls
         }
 
         /// <summary>
-        /// Runs when mpEnd changes. It raises mpStart to mpEnd, so mpStart never drops below mpEnd
-        /// and Start is never later than End.
+        /// Runs when mpStart changes. It raises mpEnd to mpStart, so mpEnd never drops below
+        /// mpStart and Start is never later than End.
         /// </summary>
         private void mpStart_ValueChanged(object sender, EventArgs e)
         {
-            if (mpStart.Value < mpEnd.Value)
+            if (mpEnd.Value < mpStart.Value)
             {
-                mpStart.Value = mpEnd.Value;
+                mpEnd.Value = mpStart.Value;
             }
         }
 
         /// <summary>
-        /// Runs when mpStart changes. It lowers mpEnd to mpStart, which keeps the same order from
+        /// Runs when mpEnd changes. It lowers mpStart to mpEnd, which keeps the same order from
         /// the other side.
         /// </summary>
         private void mpEnd_ValueChanged(object sender, EventArgs e)
         {
-            if (mpStart.Value < mpEnd.Value)
+            if (mpEnd.Value < mpStart.Value)
             {
-                mpEnd.Value = mpStart.Value;
+                mpStart.Value = mpEnd.Value;
             }
         }
 
@@ -129,8 +128,8 @@ namespace Jalbeno.Framework.Forms.Controls
             lblEndMonth = new Label();
             lblStartMonth = new Label();
             pnlRight = new Panel();
-            mpStart = new KWMonthPickerWithNavigation();
             mpEnd = new KWMonthPickerWithNavigation();
+            mpStart = new KWMonthPickerWithNavigation();
             ((ISupportInitialize)splitContainer1).BeginInit();
             splitContainer1.Panel1.SuspendLayout();
             splitContainer1.Panel2.SuspendLayout();
@@ -166,18 +165,10 @@ namespace Jalbeno.Framework.Forms.Controls
             // 
             // pnlRight
             // 
-            pnlRight.Controls.Add(mpStart);
             pnlRight.Controls.Add(mpEnd);
+            pnlRight.Controls.Add(mpStart);
             resources.ApplyResources(pnlRight, "pnlRight");
             pnlRight.Name = "pnlRight";
-            // 
-            // mpStart
-            // 
-            resources.ApplyResources(mpStart, "mpStart");
-            mpStart.Name = "mpStart";
-            mpStart.TimeUnit = KWMonthPicker.eTimeUnit.Month;
-            mpStart.Value = new DateTime(2016, 10, 1, 0, 0, 0, 0);
-            mpStart.ValueChanged += mpEnd_ValueChanged;
             // 
             // mpEnd
             // 
@@ -185,7 +176,15 @@ namespace Jalbeno.Framework.Forms.Controls
             mpEnd.Name = "mpEnd";
             mpEnd.TimeUnit = KWMonthPicker.eTimeUnit.Month;
             mpEnd.Value = new DateTime(2016, 10, 1, 0, 0, 0, 0);
-            mpEnd.ValueChanged += mpStart_ValueChanged;
+            mpEnd.ValueChanged += mpEnd_ValueChanged;
+            // 
+            // mpStart
+            // 
+            resources.ApplyResources(mpStart, "mpStart");
+            mpStart.Name = "mpStart";
+            mpStart.TimeUnit = KWMonthPicker.eTimeUnit.Month;
+            mpStart.Value = new DateTime(2016, 10, 1, 0, 0, 0, 0);
+            mpStart.ValueChanged += mpStart_ValueChanged;
             // 
             // MonthPeriodPicker
             // 
