@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -151,8 +152,8 @@ namespace Jalbeno.Framework.Forms.Controls
                     return editValue + lastquote;
                 }
 
-                System.Collections.Generic.IList<string> angeStunde = new System.Collections.Generic.List<string>();
-                System.Collections.Generic.IList<string> angeMinute = new System.Collections.Generic.List<string>();
+                IList<string> angeStunde = new List<string>();
+                IList<string> angeMinute = new List<string>();
 
                 foreach (var time in times)
                 {
